@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pelnevia.Downhill.Assets;
 using Pelnevia.Downhill.Cameras.Modifier;
 
 namespace Pelnevia.Downhill.Cameras

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Pelnevia.Downhill.Assets;
 using Pelnevia.Downhill.Cameras.Modifier;
 
 namespace Pelnevia.Downhill.Cameras

@@ -1,4 +1,3 @@
-using DarkTonic.MasterAudio;
 
 
 namespace Pelnevia.Downhill.UI {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Pelnevia.Downhill.SaveGame.Parameter;
-using Pelnevia.Framework.Mathematics;
 
 namespace Pelnevia.Downhill.Vehicle
 {

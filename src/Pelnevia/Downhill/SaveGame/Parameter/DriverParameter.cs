@@ -1,0 +1,12 @@
+using System;
+
+namespace Pelnevia.Downhill.SaveGame.Parameter
+{
+    /// <summary>
+    /// The saved driver.
+    /// </summary>
+    [Serializable]
+    public class DriverParameter
+    {
+    }
+}

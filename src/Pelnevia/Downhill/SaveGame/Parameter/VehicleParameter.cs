@@ -1,0 +1,12 @@
+using System;
+
+namespace Pelnevia.Downhill.SaveGame.Parameter
+{
+    /// <summary>
+    /// A saved vehicle.
+    /// </summary>
+    [Serializable]
+    public class VehicleParameter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pelnevia.Framework.Tween
+{
+    public enum TweenTransition
+    {
+        EaseIn,
+        EaseOut,
+        EaseBoth,
+    }
+}
