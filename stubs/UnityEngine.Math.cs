@@ -82,6 +82,11 @@ namespace UnityEngine
 			return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
 		}
 
+		public Quaternion Inverse()
+		{
+			return new Quaternion(-x, -y, -z, w);
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
@@ -93,7 +98,7 @@ namespace UnityEngine
 
 		public static Vector3 operator *(Quaternion q, Vector3 v)
 		{
-			var r = q * new Quaternion(v.x, v.y, v.z, 0f) * new Quaternion(-q.x, -q.y, -q.z, q.w);
+			var r = q * new Quaternion(v.x, v.y, v.z, 0f) * q.Inverse();
 			return new Vector3(r.x, r.y, r.z);
 		}
 

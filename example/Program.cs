@@ -1,0 +1,148 @@
+// Runs one scene: `dotnet run --project example -- <scene>`. It builds the scene (Scenes), steps
+// frames, feeds input as a player would, and prints what the scripts log and what they changed.
+using System;
+using System.Linq;
+using Google2u;
+using UnityEngine;
+using Pelnevia.Downhill.SaveGame.Parameter;
+using Pelnevia.Downhill.Tracks;
+using Pelnevia.Downhill.Vehicle;
+
+public static class Program
+{
+	static void Print(string line)
+	{
+		System.Console.WriteLine("> " + line);
+	}
+
+	public static int Main(string[] args)
+	{
+		string scene = args.Length > 0 ? args[0] : "";
+		switch (scene)
+		{
+		case "wheels": Wheels(); break;
+		case "curves": Curves(); break;
+		case "noise": Noise(); break;
+		case "cats": Cats(); break;
+		case "tracking": Tracking(); break;
+		case "vehicle": Vehicle(); break;
+		default:
+			System.Console.WriteLine("usage: <wheels|curves|noise|cats|tracking|vehicle>");
+			return 1;
+		}
+		return 0;
+	}
+
+	static void Wheels()
+	{
+		var table = Google2u.Wheels.Instance;
+		foreach (Google2u.Wheels.rowIds id in Enum.GetValues(typeof(Google2u.Wheels.rowIds)))
+			Print(id + ": " + table.GetRow(id));
+		WheelsRow offroad = table.GetRow("WH_OFFROAD");
+		Print("WH_OFFROAD by name: prefab " + offroad[0] + ", price " + offroad.GetStringData("Price") + ", grip " + offroad.GetStringData("Grip") + ", speed (column 4) " + offroad[4] + ", " + offroad.Length + " columns");
+		Print("GetGenRow(WH_RACING) is row 1: " + (table.GetGenRow(Google2u.Wheels.rowIds.WH_RACING) == table.Rows[1]));
+		Print("unknown column: '" + offroad.GetStringData("Colour") + "', column 10: '" + offroad[10] + "'");
+		Print("GetRow(\"WH_TRACTOR\") is null: " + (table.GetRow("WH_TRACTOR") == null));
+	}
+
+	static void Curves()
+	{
+		var parameters = new[]
+		{
+			new LocomotionParameter { speed = 0.2f, acceleration = 0.9f, handling = 0.4f, braking = 0.3f, grip = 0.6f },
+			new LocomotionParameter { speed = 0.8f, acceleration = 0.3f, handling = 0.7f, braking = 0.9f, grip = 0.1f },
+		};
+		foreach (var parameter in parameters)
+		{
+			var curves = new Locomotion3DCurves(parameter);
+			Print(string.Format("speed {0} acceleration {1} handling {2} braking {3} grip {4}: MaxSpeed {5}", parameter.speed, parameter.acceleration, parameter.handling, parameter.braking, parameter.grip, curves.MaxSpeed));
+			PrintCurve("InputScaleAcceleration", curves.InputScaleAcceleration);
+			PrintCurve("InputScaleSteer", curves.InputScaleSteer);
+			PrintCurve("InputScaleBrake", curves.InputScaleBrake);
+			PrintCurve("SlideDragBasedOnSpeed", curves.SlideDragBasedOnSpeed);
+		}
+	}
+
+	static void PrintCurve(string name, AnimationCurve curve)
+	{
+		Print("  " + name + ": " + string.Join("  ", curve.keys.Select(k => string.Format("[t {0:0.###} v {1:0.###} in {2:0.###} out {3:0.###}]", k.time, k.value, k.inTangent, k.outTangent))));
+	}
+
+	static void Noise()
+	{
+		Material material = Scenes.Noise();
+		var texture = (Texture3D)material.GetTexture("_Noise3D");
+		Color[] pixels = texture.GetPixels();
+		Print("_Noise3D: " + texture.width + "x" + texture.height + "x" + texture.depth);
+		Print("grey: " + pixels.All(p => p.r == p.g && p.g == p.b && p.a == 1f));
+		Print(string.Format("values from {0:0.###} to {1:0.###}, {2} different", pixels.Min(p => p.r), pixels.Max(p => p.r), pixels.Select(p => p.r).Distinct().Count()));
+	}
+
+	static void Cats()
+	{
+		Transform rig = Scenes.Cats().transform.parent;
+		UnityEngine.Input.mousePosition = new Vector3(960f, 540f, 0f);
+		Scenes.Run(0.1f);
+		UnityEngine.Input.SetMouseButton(1, true);
+		for (int i = 1; i <= 4; i++)
+		{
+			UnityEngine.Input.mousePosition = new Vector3(960f + 48f * i, 540f + 24f * i, 0f);
+			Host.Step(0.05f);
+		}
+		UnityEngine.Input.SetMouseButton(1, false);
+		Print("dragged 192 px right and 96 px up with the right button (speeds 90 and 45, screen width " + Screen.width + "): rig rotation " + rig.rotation + ", Euler(pitch 96*45/1920 = 2.25, heading 192*90/1920 = 9, 0) is " + Quaternion.Euler(2.25f, 9f, 0f));
+		Throw(1.0f);
+		Scenes.Run(9.5f);
+		Print("9.5 s later: " + UnityEngine.Object.FindObjectsOfType<Rigidbody>().Length + " cat(s)");
+		Scenes.Run(0.55f);
+		Print("10.05 s later: " + UnityEngine.Object.FindObjectsOfType<Rigidbody>().Length + " cat(s)");
+		Throw(3.0f);
+	}
+
+	static void Throw(float seconds)
+	{
+		UnityEngine.Input.SetMouseButton(0, true);
+		Host.Step(0.05f);
+		Scenes.Run(seconds - 0.05f);
+		UnityEngine.Input.SetMouseButton(0, false);
+		Host.Step(0.05f);
+		Rigidbody cat = UnityEngine.Object.FindObjectsOfType<Rigidbody>().Last();
+		Print(string.Format("left button held {0} s: {1} at {2}, velocity {3}, speed {4:0.00}", seconds, cat.name, cat.transform.position, cat.velocity, cat.velocity.magnitude));
+	}
+
+	static void Tracking()
+	{
+		GoogleAnalyticsV4 analytics = Scenes.Tracking();
+		Scenes.Run(2.5f);
+		analytics.gameObject.SendMessage("OnCollisionEnter", new Collision(null, Vector3.zero));
+		Scenes.Run(3.0f);
+		analytics.gameObject.SendMessage("OnCollisionEnter", new Collision(null, Vector3.zero));
+		foreach (var hit in analytics.hits)
+			Print("hit: " + hit.category + ", " + hit.action + ", " + hit.label + ", " + hit.value);
+	}
+
+	static void Vehicle()
+	{
+		Print("Impact at (1, 2, 3), speed (6, 0, 8), scale 0.5: force " + new Impact(new Vector3(1f, 2f, 3f), new Vector3(6f, 0f, 8f), 0.5f).force);
+
+		Collider region;
+		VehicleRigidbody body;
+		GameObject checker = Scenes.Vehicle(out region, out body);
+		var zone = Scenes.Obj("HitZoneFront");
+		Scenes.Add<VehicleHitZone>(zone, "m_impactScale", 2f);
+		var impact = new Impact(new Collision(Scenes.Add<Collider>(zone), new Vector3(4f, 1f, 7f), new Vector3(0f, 0f, 0f)), new Vector3(3f, 9f, 4f));
+		Print("Impact from a collision on a hit zone of scale 2 at speed (3, 9, 4): position " + impact.position + ", force " + impact.force);
+		Print("VehicleRigidbody: vehicleState " + body.vehicleState + ", vehicleInstance " + (body.vehicleInstance == null ? "null" : "set") + ", vehicleMovement " + (body.vehicleMovement == null ? "null" : "set"));
+
+		Host.Step(0.05f);
+		checker.SendMessage("OnTriggerEnter", region);
+		var receivers = checker.transform.parent.GetComponentsInChildren<Scenes.GroundReceiver>();
+		foreach (var position in new[] { new Vector3(150f, 3f, 225f), new Vector3(110f, 0f, 290f) })
+		{
+			checker.transform.position = position;
+			Host.Step(0.05f);
+			foreach (var receiver in receivers)
+				Print(receiver.name + " at " + position + ": layer " + checker.layer + ", " + receiver.groundInfo.terrainMaterial.name + " [" + string.Join(", ", receiver.groundInfo.grounds) + "], uv " + receiver.groundInfo.samplePosition);
+		}
+	}
+}
