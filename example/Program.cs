@@ -4,6 +4,9 @@ using System;
 using System.Linq;
 using Google2u;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Pelnevia.Downhill;
 using Pelnevia.Downhill.SaveGame.Parameter;
 using Pelnevia.Downhill.Tracks;
 using Pelnevia.Downhill.Vehicle;
@@ -26,8 +29,9 @@ public static class Program
 		case "cats": Cats(); break;
 		case "tracking": Tracking(); break;
 		case "vehicle": Vehicle(); break;
+		case "boot": Boot(args.Contains("--editor")); break;
 		default:
-			System.Console.WriteLine("usage: <wheels|curves|noise|cats|tracking|vehicle>");
+			System.Console.WriteLine("usage: <wheels|curves|noise|cats|tracking|vehicle|boot [--editor]>");
 			return 1;
 		}
 		return 0;
@@ -144,5 +148,112 @@ public static class Program
 			foreach (var receiver in receivers)
 				Print(receiver.name + " at " + position + ": layer " + checker.layer + ", " + receiver.groundInfo.terrainMaterial.name + " [" + string.Join(", ", receiver.groundInfo.grounds) + "], uv " + receiver.groundInfo.samplePosition);
 		}
+	}
+
+	static void Boot(bool editor)
+	{
+		Scenes.BootScene scene = Scenes.Boot();
+		Application.isEditor = editor;
+		Host.Step(0.05f);
+		Print("the Game object holds " + string.Join(", ", scene.splash.transform.parent.GetComponentsInChildren<MonoBehaviour>().Where(b => b.name == "Game").Select(b => b.GetType().Name)));
+		if (!editor)
+		{
+			Splash(scene, "splash");
+			Scenes.Run(2.1f);
+			Splash(scene, "2.1 s later, the logo time is over");
+			Scenes.Run(1.2f);
+			Splash(scene, "1.2 s later");
+			scene.splash.OnKeyboardSelected();
+			Scenes.Run(0.3f);
+			Splash(scene, "keyboard chosen");
+			Scenes.Press("Submit");
+			Splash(scene, "Submit within the guide's first second");
+			Scenes.Run(1.0f);
+			Scenes.Press("Cancel");
+			Splash(scene, "Cancel after 1 s");
+			scene.splash.OnGamepadSelected();
+			Scenes.Run(1.2f);
+			Splash(scene, "gamepad chosen, 1.2 s later");
+			Scenes.Press("Submit");
+		}
+		Scenes.Run(0.5f);
+		Splash(scene, "handed over to the menu, 0.5 s later");
+		Scenes.Run(0.6f);
+		Print("0.6 s later the splash screen is " + (scene.splash == null ? "destroyed" : "alive"));
+		Menu(scene);
+
+		RouteManager.currentRoute = 1;
+		Scenes.Run(0.5f);
+		Menu(scene);
+		Scenes.Run(0.5f);
+		Menu(scene);
+		SceneManager.LoadScene("SceneGame");
+		Menu(scene);
+		SceneManager.LoadScene("SceneMenu");
+		Menu(scene);
+
+		Print("the settings button: Show() takes " + scene.settings.Show());
+		Settings(scene);
+		Scenes.Run(1.0f);
+		Settings(scene);
+		QualityManager.currentLevel = 2;
+		UnityEngine.Input.SetJoystickNames("Wireless Controller");
+		Host.Step(0.05f);
+		Settings(scene);
+		Print("the close button: Hide() takes " + scene.settings.Hide());
+		Scenes.Run(1.0f);
+		QualityManager.currentLevel = 4;
+		Print("quality set to " + QualityManager.currentLevelName + " after closing");
+		Settings(scene);
+
+		Print("the splash screen again in the same run");
+		scene = Scenes.Boot();
+		Application.isEditor = editor;
+		Host.Step(0.05f);
+		Splash(scene, "splash");
+		Scenes.Run(2.5f);
+		Splash(scene, "2.5 s later");
+		Scenes.Run(0.7f);
+		Print("0.7 s later the splash screen is " + (scene.splash == null ? "destroyed" : "alive"));
+
+		Print("a route without a preview prefab");
+		scene = Scenes.Boot(true);
+		Application.isEditor = true;
+		Scenes.Run(1.1f);
+		Menu(scene);
+		try
+		{
+			RouteManager.currentRoute = 2;
+		}
+		catch (NullReferenceException e)
+		{
+			Print("selecting route 2: " + e.Message);
+		}
+	}
+
+	static void Splash(Scenes.BootScene scene, string step)
+	{
+		if (scene.splash == null)
+		{
+			Print(step + ": the splash screen is destroyed");
+			return;
+		}
+		Func<CanvasGroup, string> group = g => g.gameObject.activeSelf ? string.Format("{0:0.##}{1}", g.alpha, g.interactable ? " interactable" : "") : "off";
+		var selected = EventSystem.current.currentSelectedGameObject;
+		Print(string.Format("{0}: logo alpha {1:0.##}, control selection {2}, gamepad {3}, keyboard {4}, mouse {5}, selected {6}, screen alpha {7:0.##}",
+			step, scene.logo.color.a, group(scene.selection), group(scene.gamepad), group(scene.keyboard), group(scene.mouse),
+			selected == null ? "none" : selected.transform.parent.name + "/" + selected.name, scene.splash.GetComponent<CanvasGroup>().alpha));
+	}
+
+	static void Menu(Scenes.BootScene scene)
+	{
+		var previews = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name.StartsWith("Preview_"));
+		Print("scene " + SceneManager.GetActiveScene().name + ", route " + RouteManager.currentRoute + ": previews " + (previews.Any() ? string.Join(", ", previews.Select(p => p.name + " at x " + p.position.x)) : "none") + "; camera at " + scene.camera.position);
+	}
+
+	static void Settings(Scenes.BootScene scene)
+	{
+		Print(string.Format("settings: [{0}] [{1}] [{2}], parts alpha {3}", scene.version.text.Replace("\n", " "), scene.quality.text.Replace("\n", " "), scene.input.text,
+			string.Join(" ", scene.settingsParts.Select(p => p.alpha.ToString("0.##")))));
 	}
 }
