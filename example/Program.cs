@@ -7,6 +7,9 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Pelnevia.Downhill;
+using Pelnevia.Downhill.Managers;
+using Pelnevia.Downhill.UI.Screens.Helper;
+using Pelnevia.Framework.Social;
 using Pelnevia.Downhill.SaveGame.Parameter;
 using Pelnevia.Downhill.Tracks;
 using Pelnevia.Downhill.Vehicle;
@@ -30,8 +33,9 @@ public static class Program
 		case "tracking": Tracking(); break;
 		case "vehicle": Vehicle(); break;
 		case "boot": Boot(args.Contains("--editor")); break;
+		case "leaderboard": Leaderboard(); break;
 		default:
-			System.Console.WriteLine("usage: <wheels|curves|noise|cats|tracking|vehicle|boot [--editor]>");
+			System.Console.WriteLine("usage: <wheels|curves|noise|cats|tracking|vehicle|boot [--editor]|leaderboard>");
 			return 1;
 		}
 		return 0;
@@ -255,5 +259,89 @@ public static class Program
 	{
 		Print(string.Format("settings: [{0}] [{1}] [{2}], parts alpha {3}", scene.version.text.Replace("\n", " "), scene.quality.text.Replace("\n", " "), scene.input.text,
 			string.Join(" ", scene.settingsParts.Select(p => p.alpha.ToString("0.##")))));
+	}
+
+	static void Leaderboard()
+	{
+		HighscoreEntry[] rows;
+		LeaderBoardTest test = Scenes.Leaderboard(out rows);
+		var status = test.m_webStatus;
+		string shown = null;
+		for (int frame = 1; frame <= 8; frame++)
+		{
+			Host.Step(0.05f);
+			if (status.text != shown)
+				Print("frame " + frame + ": status \"" + (shown = status.text) + "\"");
+		}
+
+		Print("top ten of the route as a whole:");
+		test.m_dropDownSelectSection.value = 3;
+		test.GetLeaderboardTop10();
+		Scenes.Run(0.2f);
+
+		Print("a run: three section times, then the end");
+		test.OnStartRun();
+		for (int i = 0; i < 3; i++)
+			test.SubmitNewHighscore();
+		test.OnEndRun();
+		Scenes.Run(0.2f);
+		for (int option = 0; option < 4; option++)
+		{
+			test.m_dropDownSelectSection.value = option;
+			test.GetLeaderboardAroundPlayer();
+			Scenes.Run(0.2f);
+			Print("dropdown on " + test.m_dropDownSelectSection.options[option].text + ": status \"" + status.text + "\"");
+		}
+
+		test.m_inputFieldNick.text = "Downhill Dan";
+		test.OnSubmitUserData();
+		Scenes.Run(0.1f);
+		test.m_dropDownSelectSection.value = 3;
+		test.GetLeaderboardAroundPlayer();
+		Scenes.Run(0.2f);
+		test.m_inputFieldNick.text = "";
+		test.OnSubmitUserData();
+		Scenes.Run(0.1f);
+
+		Print("highscore rows from the first page of the route:");
+		HighscoreManager.GetScores("LBTestRoute", null, 0, rows.Length, ScoreFilter.AllFilters, (leaderboard, scores) =>
+		{
+			for (int i = 0; i < rows.Length; i++)
+			{
+				rows[i].rank = (i + 1).ToString();
+				rows[i].playerName = SocialManager.AllPlatforms.GetProfile(scores[i].UserID).Name;
+				rows[i].time = scores[i].Value.ToString("0.00");
+				rows[i].crashes = "0";
+				rows[i].icon = (UserLeaderboardIcon)(i % 3);
+			}
+			PrintRows(rows, "filled, icons still loading");
+		});
+		Scenes.Run(0.2f);
+		PrintRows(rows, "icons loaded");
+		rows[0].icon = UserLeaderboardIcon.Developer;
+		PrintRows(rows.Take(1), "row 1 given an icon after loading");
+		rows[1].SetColor(new Color(1f, 0.8f, 0f, 1f));
+		rows[2].FadeOut(0.5f);
+		Scenes.Run(0.25f);
+		PrintRows(rows.Skip(1).Take(2), "row 2 tinted gold, row 3 0.25 s into a 0.5 s fade-out");
+		Scenes.Run(0.3f);
+		rows[3].FadeOut(0.2f);
+		Scenes.Run(0.3f);
+		rows[3].FadeIn(0.4f);
+		Scenes.Run(0.5f);
+		rows[4].Enabled = false;
+		PrintRows(rows.Skip(2).Take(3), "row 3 faded out, row 4 faded out and in again, row 5 disabled");
+	}
+
+	static void PrintRows(System.Collections.Generic.IEnumerable<HighscoreEntry> rows, string step)
+	{
+		Print(step + ":");
+		foreach (var row in rows)
+		{
+			var icon = row.transform.GetComponentsInChildren<UnityEngine.UI.Image>()[0];
+			var name = row.transform.GetComponentsInChildren<TMPro.TextMeshProUGUI>()[1];
+			Print(string.Format("  {0}. {1} {2} crashes {3} | icon {4}: {5} | colour {6} | alpha {7:0.##} | {8}", row.rank, row.playerName, row.time, row.crashes, row.icon,
+				icon.enabled ? (icon.sprite == null ? "image with no sprite" : "sprite " + icon.sprite.name) : "image hidden", name.color, row.GetComponent<CanvasGroup>().alpha, row.Enabled ? "enabled" : "disabled"));
+		}
 	}
 }
