@@ -109,12 +109,7 @@ public static class Program
 
 	static void Throw(float seconds)
 	{
-		UnityEngine.Input.SetMouseButton(0, true);
-		Host.Step(0.05f);
-		Scenes.Run(seconds - 0.05f);
-		UnityEngine.Input.SetMouseButton(0, false);
-		Host.Step(0.05f);
-		Rigidbody cat = UnityEngine.Object.FindObjectsOfType<Rigidbody>().Last();
+		Rigidbody cat = Scenes.ThrowCat(seconds);
 		Print(string.Format("left button held {0} s: {1} at {2}, velocity {3}, speed {4:0.00}", seconds, cat.name, cat.transform.position, cat.velocity, cat.velocity.magnitude));
 	}
 

@@ -96,7 +96,7 @@ public class GameplayTests : TestBase
 		Host.Step(0.05f);
 		Assert.Equal(Quaternion.Euler(96f * 45f / 1920f, 192f * 90f / 1920f, 0f).ToString(), camera.transform.parent.rotation.ToString());
 
-		Rigidbody cat = Throw(1.0f);
+		Rigidbody cat = Scenes.ThrowCat(1.0f);
 		Ray ray = camera.ScreenPointToRay(Input.mousePosition);
 		Assert.Equal((ray.origin + ray.direction).ToString(), cat.transform.position.ToString());
 		Assert.Equal((ray.direction * 10f).ToString(), cat.velocity.ToString());
@@ -105,17 +105,7 @@ public class GameplayTests : TestBase
 		Scenes.Run(0.15f);
 		Assert.Empty(UnityEngine.Object.FindObjectsOfType<Rigidbody>());
 
-		Assert.Equal(15f, Throw(3.0f).velocity.magnitude, 3);
-	}
-
-	static Rigidbody Throw(float seconds)
-	{
-		Input.SetMouseButton(0, true);
-		Host.Step(0.05f);
-		Scenes.Run(seconds - 0.05f);
-		Input.SetMouseButton(0, false);
-		Host.Step(0.05f);
-		return UnityEngine.Object.FindObjectsOfType<Rigidbody>().Last();
+		Assert.Equal(15f, Scenes.ThrowCat(3.0f).velocity.magnitude, 3);
 	}
 
 	[Fact]
