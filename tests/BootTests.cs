@@ -29,6 +29,17 @@ public class BootTests : TestBase
 		return scene;
 	}
 
+	/// <summary>
+	/// Boots in editor mode, which hands over to the menu at once, and waits out the fade.
+	/// </summary>
+	static Scenes.BootScene BootToMenu(bool secondRouteWithoutPreview = false)
+	{
+		Scenes.BootScene scene = Scenes.Boot(secondRouteWithoutPreview);
+		Application.isEditor = true;
+		Scenes.Run(1.1f);
+		return scene;
+	}
+
 	[Fact]
 	public void GameStartsTheManagersAndShowsTheSplashScreen()
 	{
@@ -112,9 +123,7 @@ public class BootTests : TestBase
 	[Fact]
 	public void RoutePreviewsFollowTheRouteAndTheScene()
 	{
-		Scenes.BootScene scene = Scenes.Boot();
-		Application.isEditor = true;
-		Scenes.Run(1.1f);
+		Scenes.BootScene scene = BootToMenu();
 		RouteManager.currentRoute = 2;
 		Assert.Equal(new[] { "Preview_Route0(Clone)@0", "Preview_Route1(Clone)@100", "Preview_Route2(Clone)@200" }, Previews());
 		Scenes.Run(0.5f);
@@ -132,9 +141,7 @@ public class BootTests : TestBase
 	[Fact]
 	public void ARouteWithoutAPreviewPrefabThrows()
 	{
-		Scenes.Boot(true);
-		Application.isEditor = true;
-		Scenes.Run(1.1f);
+		BootToMenu(true);
 		var e = Assert.Throws<NullReferenceException>(() => RouteManager.currentRoute = 2);
 		Assert.Equal("A route has no preview prefab defined (index=1)", e.Message);
 	}
@@ -142,9 +149,7 @@ public class BootTests : TestBase
 	[Fact]
 	public void SettingsScreenShowsAndRefreshesItsLabelsOnlyWhileShown()
 	{
-		Scenes.BootScene scene = Scenes.Boot();
-		Application.isEditor = true;
-		Scenes.Run(1.1f);
+		Scenes.BootScene scene = BootToMenu();
 		Assert.Equal(0.25f, scene.settings.Show());
 		Assert.Equal("Build v" + Pelnevia.Framework.Version.FullVersion + "\n" + Pelnevia.Framework.Version.Date, scene.version.text);
 		Assert.Matches(@"^Build v\d+\.\d+\.\d+\n\d{4}-\d\d-\d\d$", scene.version.text);
