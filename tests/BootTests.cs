@@ -88,6 +88,12 @@ public class BootTests : TestBase
 		Assert.Equal(new[] { "Preview_Route0(Clone)@0" }, Previews());
 		Scenes.Run(0.6f);
 		Assert.True(scene.splash == null);
+
+		// The guide's Cancel no longer reaches the destroyed splash.
+		GameObject menuSelection = Selected();
+		Scenes.Press("Cancel");
+		Assert.Same(menuSelection, Selected());
+		Assert.False(scene.selection.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -157,6 +157,7 @@ namespace Pelnevia.Downhill.UI.Screens
                 // A negative wait has no timeout. The confirm listener is only re-added once a
                 // device is picked and its guide has shown for m_tutorialMinDuration.
                 yield return StartCoroutine(WaitForContinue(-1.0f));
+                RemoveTutorialButtonListener();
                 EventManager.TriggerEvent(EventCollection.UICOMMAND_ON_SHOW_STARTUP);
             }
             else
