@@ -129,7 +129,12 @@ public class BootTests : TestBase
 	[Fact]
 	public void RoutePreviewsFollowTheRouteAndTheScene()
 	{
-		Scenes.BootScene scene = BootToMenu();
+		Scenes.BootScene scene = Scenes.Boot();
+		// A route chosen before the menu is shown loads every preview.
+		RouteManager.currentRoute = 1;
+		Assert.Equal(3, Previews().Length);
+		Application.isEditor = true;
+		Scenes.Run(1.1f);
 		RouteManager.currentRoute = 2;
 		Assert.Equal(new[] { "Preview_Route0(Clone)@0", "Preview_Route1(Clone)@100", "Preview_Route2(Clone)@200" }, Previews());
 		Scenes.Run(0.5f);

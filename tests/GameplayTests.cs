@@ -63,7 +63,7 @@ public class GameplayTests : TestBase
 
 		Keyframe[] brake = fast.InputScaleBrake.keys;
 		Assert.Equal(4, brake.Length);
-		Assert.Equal((brake[1].value * 0.5f - brake[0].value) / brake[1].time, brake[0].outTangent, 4);
+		Assert.Equal((brake[1].value - brake[0].value) * 0.5f / brake[1].time, brake[0].outTangent, 4);
 		Assert.Equal(brake[1].outTangent, brake[1].inTangent);
 		Assert.Equal(0.55f * (13f + 8.1f), brake[3].value, 3);
 

@@ -148,7 +148,7 @@ public class Locomotion3DCurves
 
 			// Starts at half the slope toward key 1, so braking builds up gradually from
 			// standstill.
-			keys[0].outTangent = (keys[1].value * 0.5f - keys[0].value) / (keys[1].time - keys[0].time);
+			keys[0].outTangent = (keys[1].value - keys[0].value) * 0.5f / (keys[1].time - keys[0].time);
 			keys[1].outTangent = (keys[2].value - keys[1].value) / (keys[2].time - keys[1].time);
 			// Matching in and out tangents keeps key 1 smooth, with a straight approach toward the
 			// roof key.

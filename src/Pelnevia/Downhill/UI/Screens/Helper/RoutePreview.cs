@@ -56,8 +56,8 @@ namespace Pelnevia.Downhill.UI.Screens.Helper
 
         private void UpdateRoutePreview(bool softScrolling)
         {
-            // The array is sized on first scroll. RouteManager.routeCount is read for its length
-            // only then.
+            // The array is sized on first scroll or first load. RouteManager.routeCount is read for
+            // its length only then.
             if (m_routePreviews == null)
                 m_routePreviews = new GameObject[RouteManager.routeCount];
 
@@ -74,6 +74,9 @@ namespace Pelnevia.Downhill.UI.Screens.Helper
         /// </summary>
         private void LoadAll()
         {
+            if (m_routePreviews == null)
+                m_routePreviews = new GameObject[RouteManager.routeCount];
+
             //Load every route preview
             for (int i = 0; i < RouteManager.routeCount; i++)
                 LoadAndActivateRoutePreview(i);
