@@ -14,7 +14,7 @@ namespace Pelnevia.Downhill.UI.Screens.Helper
     internal class LeaderboardIconProvider : MonoBehaviour
     {
         private static LeaderboardIconProvider s_instance;
-        private bool s_initialized = false;
+        private bool m_initialized = false;
         private Dictionary<UserLeaderboardIcon, Sprite> m_iconDictionary;
 
         private Action m_deferredCallbacks;
@@ -31,7 +31,7 @@ namespace Pelnevia.Downhill.UI.Screens.Helper
                 s_instance.m_deferredCallbacks += () => resultCallback(s_instance.GetIconFromDict(icon));
                 s_instance.StartCoroutine(s_instance.LoadIcons());
             }
-            else if (!s_instance.s_initialized)
+            else if (!s_instance.m_initialized)
             {
                 s_instance.m_deferredCallbacks += () => resultCallback(s_instance.GetIconFromDict(icon));
             }
@@ -77,7 +77,7 @@ namespace Pelnevia.Downhill.UI.Screens.Helper
 
             // The flag is set before the queued callbacks run. A GetIcon call made from inside a
             // callback is then answered at once instead of being queued again.
-            s_initialized = true;
+            m_initialized = true;
 
             if (m_deferredCallbacks != null)
                 m_deferredCallbacks();
