@@ -15,7 +15,7 @@ public class Noise3DCreator : MonoBehaviour {
 		Texture3D tex = new Texture3D(size, size, size, TextureFormat.RGBA32, true);
 		Color[] colors = new Color[size * size * size];
 
-		float scaleStep = scale / (float)size;
+		float scaleStep = scale / size;
 
 		float noiseVal = 0.0f;
 

@@ -32,7 +32,7 @@ public class ShootCat : MonoBehaviour
 	        // If the release has no matching press, the start time is left over from an earlier
 	        // click or is 0.
 	        float timePressed = Time.time - m_clickStart;
-	        GameObject newCat = (GameObject) Instantiate(m_catPrefab);
+	        GameObject newCat = Instantiate(m_catPrefab);
 	        Transform catTransform = newCat.transform;
 	        Rigidbody catRigidbody = newCat.GetComponent<Rigidbody>();
 	        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
