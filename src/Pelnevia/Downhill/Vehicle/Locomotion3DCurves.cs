@@ -42,7 +42,7 @@ public class Locomotion3DCurves
 	/// </summary>
 	public float MaxSpeed
 	{
-		get { return m_parameter.speed * TOP_SPEED_MIN + TOP_SPEED_MIN; }
+		get { return m_parameter.speed * (TOP_SPEED_MAX - TOP_SPEED_MIN) + TOP_SPEED_MIN; }
 	}
 
 	public AnimationCurve InputScaleAcceleration
@@ -51,7 +51,7 @@ public class Locomotion3DCurves
 		{
 			Keyframe[] keys = new Keyframe[5];
 			// Stats as float values
-			float maxSpeed = m_parameter.speed * TOP_SPEED_MIN + TOP_SPEED_MIN;
+			float maxSpeed = m_parameter.speed * (TOP_SPEED_MAX - TOP_SPEED_MIN) + TOP_SPEED_MIN;
 			// Higher acceleration pushes the roof speed up and higher top speed pulls it down;
 			// e.g. acceleration 1 and speed 0 gives factor 1.2.
 			float roofFactor = m_parameter.acceleration * 1.2f - m_parameter.speed * 0.2f;
@@ -62,7 +62,7 @@ public class Locomotion3DCurves
 			float p75 = Mathf.Lerp(roofSpeed, maxSpeed, 0.5f);
 			// Acceleration stat 0 gives 20 and stat 1 gives 100, matching TOP_ACCELERATION_MIN and
 			// TOP_ACCELERATION_MAX.
-			float accelBase = TOP_ACCELERATION_MIN + m_parameter.acceleration * 80.0f;
+			float accelBase = TOP_ACCELERATION_MIN + m_parameter.acceleration * (TOP_ACCELERATION_MAX - TOP_ACCELERATION_MIN);
 			// Grip 0 scales standing-start acceleration by 0.7 and grip 1 by 1.0; only the first
 			// key uses this.
 			float gripCompensation = Mathf.Sqrt(m_parameter.grip) * 0.3f + 0.7f;
@@ -99,8 +99,8 @@ public class Locomotion3DCurves
 			float p75 = Mathf.Lerp(roofSpeed, maxSpeed, 0.5f);
 			// Handling 0 gives 5 and handling 1 gives 30, matching LOW_HANDLING_MIN and
 			// LOW_HANDLING_MAX.
-			float handlingLowBase = LOW_HANDLING_MIN + m_parameter.handling * 25.0f;
-			float handlingTopValue = TOP_HANDLING_MIN + m_parameter.handling * 20.0f;
+			float handlingLowBase = LOW_HANDLING_MIN + m_parameter.handling * (LOW_HANDLING_MAX - LOW_HANDLING_MIN);
+			float handlingTopValue = TOP_HANDLING_MIN + m_parameter.handling * (TOP_HANDLING_MAX - TOP_HANDLING_MIN);
 			// This is the part above the low base, so key 0 reaches exactly handlingTopValue (50
 			// to 70).
 			float handlingTopBase = handlingTopValue - handlingLowBase;
@@ -135,8 +135,8 @@ public class Locomotion3DCurves
 			float p50 = Mathf.Lerp(0.0f, roofSpeed, 0.5f);
 			// Grip scales all braking from 0.5 at grip 0 to 1.0 at grip 1.
 			float weightCompensation = m_parameter.grip * 0.5f + 0.5f;
-			float brakingLowValue = weightCompensation * (LOW_BRAKE_MIN + m_parameter.braking * 4.0f);
-			float brakingTopValue = weightCompensation * (TOP_BRAKE_MIN + m_parameter.braking * 9.0f);
+			float brakingLowValue = weightCompensation * (LOW_BRAKE_MIN + m_parameter.braking * (LOW_BRAKE_MAX - LOW_BRAKE_MIN));
+			float brakingTopValue = weightCompensation * (TOP_BRAKE_MIN + m_parameter.braking * (TOP_BRAKE_MAX - TOP_BRAKE_MIN));
 			float brakingTopBase = brakingTopValue - brakingLowValue;
 
 			// Braking is weakest when standing still and strongest at max speed, the opposite of
@@ -172,7 +172,7 @@ public class Locomotion3DCurves
 		{
 			Keyframe[] keys = new Keyframe[3];
 			// Stats as float values
-			float maxSpeed = m_parameter.speed * TOP_SPEED_MIN + TOP_SPEED_MIN;
+			float maxSpeed = m_parameter.speed * (TOP_SPEED_MAX - TOP_SPEED_MIN) + TOP_SPEED_MIN;
 			// Grip 0 places the roof at 0.3 of max speed and grip 1 at 0.7.
 			float sliding = m_parameter.grip * 0.4f + 0.3f;
 			float roofSpeed = sliding * maxSpeed;
